@@ -1,0 +1,52 @@
+using MySql.Data.MySqlClient;
+using System;
+using MySql;
+using UnityScript.Lang;
+using UnityEngine;
+
+[Serializable]
+public class MainMenu : MonoBehaviour {
+	
+	public GameObject gos;
+	public string connectionString = "Server=localhost;Database=pokemon;UserID=Root;Password=<password>;Pooling=true;";
+	[NonSerialized]
+	public static string Name = string.Empty;
+	public object connection;
+	public object command;
+	public object dataReader;
+	
+	public virtual void Start() {
+	}
+	
+	public virtual void Update() {
+	}
+	
+	public virtual void OnGUI() {
+		// The field and buttons are redrawn on every GUI pass. Their positions scale with the
+		// screen size, while their 100x50 sizes stay fixed.
+		Name = GUI.TextField(new Rect((Screen.width / 2.3f), (Screen.height / 2.4f), 100, 50), Name);
+		if (GUI.Button(new Rect((Screen.width / 2.7f), (Screen.height / 2.4f), 100, 50), "New Game")) {
+			Application.LoadLevel("Main");
+		}
+		// Loading reads every row of game_table, and each row overwrites the previous values. The
+		// last row returned wins, and an empty table leaves the current values unchanged.
+		if (GUI.Button(new Rect((Screen.width / 1.8f), (Screen.height / 2.4f), 100, 50), "Load Game")) {
+			connection = new MySqlConnection(connectionString);
+			((MySqlConnection)(connection)).Open();
+			command = new MySqlCommand("select * from game_table", ((MySqlConnection)(connection)));
+			dataReader = ((MySqlCommand)(command)).ExecuteReader();
+			while (((MySqlDataReader)(dataReader)).Read()) {
+				Name = ((string)(((MySqlDataReader)(this.dataReader))["Name"]));
+				Money.reputation = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Reputation"]);
+				Inventory.inventoryArray[0] = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Potions"]);
+				Money.money = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Money"]);
+				Inventory.inventoryArray[1] = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Pokeballs"]);
+			}
+			// The loaded values are static, so they carry over into the "Main" level.
+			Application.LoadLevel("Main");
+		}
+	}
+	
+	public virtual void Main() {
+	}
+}

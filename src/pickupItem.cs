@@ -1,0 +1,53 @@
+using System;
+using System.Collections;
+using UnityEngine;
+[Serializable]
+public class pickupItem : MonoBehaviour
+{
+    public bool show;
+
+    public pickupItem()
+    {
+    }
+
+    public virtual void Start()
+    {
+        show = false;
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// As a coroutine, OnTriggerEnter hides the potion at once and destroys it a second later, so
+    /// the pickup message shows until then.
+    /// </summary>
+    public virtual IEnumerator OnTriggerEnter(Collider col)
+    {
+        // show is set for any collider, not only the character, so any contact shows the message.
+        show = true;
+        if (col.gameObject.tag == "character")
+        {
+            Inventory.inventoryArray[0] = Inventory.inventoryArray[0] + 1;
+            gameObject.renderer.enabled = false;
+            yield return new WaitForSeconds((float)1);
+            UnityEngine.Object.Destroy(gameObject);
+        }
+        yield break;
+    }
+
+    public virtual void OnGUI()
+    {
+        bool flag = true;
+        if (show == flag)
+        {
+            Debug.Log("item picked");
+            GUI.Label(new Rect((float)(Screen.width / 2), (float)(Screen.height / 2 + 230), (float)250, (float)25), "You've picked up a potion");
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
