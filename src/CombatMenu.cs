@@ -873,8 +873,7 @@ public class CombatMenu : MonoBehaviour
             yield return new WaitForSeconds(1);
             yield return new WaitForSeconds(2);
             yield return new WaitForSeconds(2);
-            // In this branch the potion heals only 3 before the same clamp to maxHealth.
-            PlayerStats.curHealth += 3;
+            PlayerStats.curHealth += 20;
             if ((!(PlayerStats.curHealth <= PlayerStats.maxHealth)))
             {
                 PlayerStats.curHealth = PlayerStats.maxHealth;
