@@ -87,7 +87,7 @@ public static class Levels
         }
 
         // The map: the start is at the origin, the ground under it, a tree to the west, the
-        // potion to the east, the mart's door two tiles north and tall grass from two tiles south.
+        // potion to the east, the mart's door two tiles north and tall grass from three tiles south.
         Tile("grass", new Vector3(0f, -1f, 0f), new Vector3(41f, 1f, 41f), false);
         Tile("tallGrass", new Vector3(0f, -0.5f, -4f), new Vector3(3f, 0.5f, 3f), false);
         Tile("tree", new Vector3(-1f, 0f, 0f), new Vector3(1f, 2f, 1f), false);
