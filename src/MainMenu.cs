@@ -42,6 +42,8 @@ public class MainMenu : MonoBehaviour {
 				Money.money = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Money"]);
 				Inventory.inventoryArray[1] = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Pokeballs"]);
 			}
+			((MySqlDataReader)(dataReader)).Close();
+			((MySqlConnection)(connection)).Close();
 			// The loaded values are static, so they carry over into the "Main" level.
 			Application.LoadLevel("Main");
 		}

@@ -37,6 +37,7 @@ public class MainMenuScript : MonoBehaviour {
 		MySqlParameter paramy = sqlCommand.Parameters.AddWithValue("?y", y);
 		MySqlParameter paramz = sqlCommand.Parameters.AddWithValue("?z", z);
 		sqlCommand.ExecuteNonQuery();
+		((MySqlConnection)(connection)).Close();
 	}
 	
 	public virtual void Update() {

@@ -56,14 +56,17 @@ public class MartPlayer : MonoBehaviour {
 			}
 			Debug.Log(count2);
 		}
-		// Option 1 removes one potion, adds 100 money, then opens the buy submenu at its first
-		// entry. Setting count to 4 keeps the top menu from reacting while the submenu is open.
+		// Option 1 removes one potion, if there is one, adds 100 money, then opens the buy submenu
+		// at its first entry. Setting count to 4 keeps the top menu from reacting while the submenu
+		// is open, and the submenu waits for the next press.
 		if (count == 1) {
 			gos = GameObject.FindGameObjectWithTag("arrow1");
 			gos.renderer.enabled = true;
 			if (Input.GetKeyDown("space")) {
-				Inventory.inventoryArray[0] = (Inventory.inventoryArray[0] - 1);
-				Money.money += 100;
+				if (Inventory.inventoryArray[0] > 0) {
+					Inventory.inventoryArray[0] = (Inventory.inventoryArray[0] - 1);
+					Money.money += 100;
+				}
 				gos = GameObject.FindGameObjectWithTag("MenuMartBuy");
 				gos.renderer.enabled = true;
 				count = 4;
@@ -76,6 +79,7 @@ public class MartPlayer : MonoBehaviour {
 				gos.renderer.enabled = true;
 				count2 = 1;
 				isInMenu2 = true;
+				return;
 			}
 		}
 		else {

@@ -413,6 +413,8 @@ public class PlayerStats : MonoBehaviour
         float originalPosition = this.cam.transform.localPosition.x;
         int shake = this.numberOfShakes;
         float shakeDistance = this.startingShakeDistance;
+        // The step under way ends on its tile before the shake stops it.
+        this.transform.position = this.endPoint;
         // With numberOfShakes at zero or below the loop never ends, because shake only counts down
         // and the check is != 0.
         while (shake != 0)

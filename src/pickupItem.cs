@@ -25,10 +25,10 @@ public class pickupItem : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider col)
     {
-        // show is set for any collider, not only the character, so any contact shows the message.
-        show = true;
-        if (col.gameObject.tag == "character")
+        // Only the character's first entry picks the potion up and shows the message.
+        if (col.gameObject.tag == "character" && !show)
         {
+            show = true;
             Inventory.inventoryArray[0] = Inventory.inventoryArray[0] + 1;
             gameObject.renderer.enabled = false;
             yield return new WaitForSeconds((float)1);

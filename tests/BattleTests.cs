@@ -20,6 +20,8 @@ public class BattleTests
         }
         Assert.True(shook);
         Assert.Equal(place, cam.position.x);
+        // The step that met the monster ended on its tile.
+        Assert.Equal((float)System.Math.Round(game.Where("character").z), game.Where("character").z, 3);
         PlayerStats stats = (PlayerStats)GameObject.FindGameObjectWithTag("character").GetComponent(typeof(PlayerStats));
         Assert.True(stats.CombatCamera.active);
         string screen = game.Play("look");
@@ -118,12 +120,15 @@ public class BattleTests
         string screen = game.Play("click New Game", "wait 0.1", "w", "wait 1", "w", "wait 1", "a", "wait 1.2", "look");
         Assert.Contains("shown: arrow1 ", screen);
         Assert.Contains("shown: MenuMart ", screen);
-        // Option 1 opens the buy menu; then a potion for 100 and a ball for 200.
-        screen = game.Play("space", "space", "down", "space", "wait 0.1", "look");
+        // Option 1 sells a potion for 100 and opens the buy menu, where that press buys nothing.
+        screen = game.Play("space", "wait 0.1", "look");
         Assert.Contains("shown: MenuMartBuy ", screen);
-        Assert.Contains("text: Money $700\ntext: Reputation *0*\ntext: Name:\ntext: Potion[2] / Pokeball[3]\n", screen);
-        // Three more balls leave 100, too little for a ball but enough for a potion.
-        screen = game.Play("space", "space", "space", "space", "up", "space", "space", "wait 0.1", "look");
+        Assert.Contains("text: Money $1100\ntext: Reputation *0*\ntext: Name:\ntext: Potion[0] / Pokeball[2]\n", screen);
+        // Then a potion for 100 and a ball for 200.
+        screen = game.Play("space", "down", "space", "wait 0.1", "look");
+        Assert.Contains("text: Money $800\ntext: Reputation *0*\ntext: Name:\ntext: Potion[1] / Pokeball[3]\n", screen);
+        // Three more balls and a potion leave 100, too little for a ball but enough for a potion.
+        screen = game.Play("space", "space", "space", "up", "space", "down", "space", "up", "space", "wait 0.1", "look");
         Assert.Contains("text: Money $0\ntext: Reputation *0*\ntext: Name:\ntext: Potion[3] / Pokeball[6]\n", screen);
         // Cancel goes back to the top menu, option 2 leaves and the player walks again.
         screen = game.Play("down", "down", "space", "wait 0.1", "look");

@@ -19,6 +19,17 @@ public class DatabaseTests
         }
     }
 
+    // The server's connections for the game's user; one that the game closes goes back to the pool
+    // and is used again.
+    static long Connections()
+    {
+        using (MySqlConnection connection = new MySqlConnection(Levels.ConnectionString()))
+        {
+            connection.Open();
+            return (long)new MySqlCommand("select count(*) from information_schema.processlist where user = substring_index(current_user(), '@', 1)", connection).ExecuteScalar();
+        }
+    }
+
     [Fact]
     public void LoadGameReadsTheLastRow()
     {
@@ -29,7 +40,9 @@ public class DatabaseTests
         string insert = "insert into game_table values (?p0, ?p1, ?p2, ?p3, ?p4, 0, 0, 0)";
         Sql(insert, "Brock", 10, 3, 500, 4);
         Sql(insert, "Misty", 150, 5, 2500, 7);
+        long connections = Connections();
         screen = new Game().Play("click Load Game", "wait 0.1", "look");
+        Assert.Equal(connections, Connections());
         Assert.Contains("text: Money $2500\ntext: Reputation *150*\ntext: Name:Misty\ntext: Potion[5] / Pokeball[7]\n", screen);
     }
 
@@ -37,7 +50,9 @@ public class DatabaseTests
     public void EachSaveKeyAddsARow()
     {
         Sql("delete from game_table");
+        long connections = Connections();
         new Game().Play("type Brock", "click New Game", "wait 0.1", "w", "wait 1", "u", "wait 0.1", "u");
+        Assert.Equal(connections, Connections());
         using (MySqlConnection connection = new MySqlConnection(Levels.ConnectionString()))
         {
             connection.Open();
