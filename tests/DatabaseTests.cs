@@ -5,7 +5,7 @@ using Xunit;
 // Against the MariaDB that db/start runs.
 public class DatabaseTests
 {
-    static void Sql(string sql, params object[] values)
+    static object Sql(string sql, params object[] values)
     {
         using (MySqlConnection connection = new MySqlConnection(Levels.ConnectionString()))
         {
@@ -15,7 +15,7 @@ public class DatabaseTests
             {
                 command.Parameters.AddWithValue("?p" + i, values[i]);
             }
-            command.ExecuteNonQuery();
+            return command.ExecuteScalar();
         }
     }
 
@@ -23,11 +23,7 @@ public class DatabaseTests
     // and is used again.
     static long Connections()
     {
-        using (MySqlConnection connection = new MySqlConnection(Levels.ConnectionString()))
-        {
-            connection.Open();
-            return (long)new MySqlCommand("select count(*) from information_schema.processlist where user = substring_index(current_user(), '@', 1)", connection).ExecuteScalar();
-        }
+        return (long)Sql("select count(*) from information_schema.processlist where user = substring_index(current_user(), '@', 1)");
     }
 
     [Fact]
