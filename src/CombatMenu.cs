@@ -78,14 +78,13 @@ public class CombatMenu : MonoBehaviour
     //This is the instructions that the game will loop every frame when in combat
     public virtual void Update()
     {
-        bool TRUE = true;
         //When the player is able to manipulate the values in the combat menu,they will able to move the arrow with the arrow keys
-        if ((cmbMenuActive == TRUE))
+        if (cmbMenuActive)
         {
 
             // Every menu move needs both the combat flag and the active combat camera, so keys
             // pressed on the world map never shift the battle arrows.
-            if (((Input.GetKeyDown("up") && (PlayerStats.isInCombat == TRUE)) && (CombatCamera.active == TRUE)))
+            if (Input.GetKeyDown("up") && PlayerStats.isInCombat && CombatCamera.active)
             {
                 count = count - 1;
                 Debug.Log(count);
@@ -102,7 +101,7 @@ public class CombatMenu : MonoBehaviour
                 }
 
             }
-            if (((Input.GetKeyDown("down") && (PlayerStats.isInCombat == TRUE)) && (CombatCamera.active == TRUE)))
+            if (Input.GetKeyDown("down") && PlayerStats.isInCombat && CombatCamera.active)
             {
                 count = count + 1;
                 Debug.Log(count);
@@ -121,12 +120,12 @@ public class CombatMenu : MonoBehaviour
             }
         }
         //When the player is able to manipulate the values in the fight menu, they will able to move the arrow with the arrow keys
-        if ((ftMenuActive == TRUE))
+        if (ftMenuActive)
         {
 
             // Only count2 is clamped in this menu, to the range 1 to 3. Its parked value 5 drops
             // to 4 on an up press, and no block reacts to 4 either.
-            if (((Input.GetKeyDown("up") && (PlayerStats.isInCombat == TRUE)) && (CombatCamera.active == TRUE)))
+            if (Input.GetKeyDown("up") && PlayerStats.isInCombat && CombatCamera.active)
             {
                 count2 = count2 - 1;
                 Debug.Log(count);
@@ -136,7 +135,7 @@ public class CombatMenu : MonoBehaviour
                 }
             }
 
-            if (((Input.GetKeyDown("down") && (PlayerStats.isInCombat == TRUE)) && (CombatCamera.active == TRUE)))
+            if (Input.GetKeyDown("down") && PlayerStats.isInCombat && CombatCamera.active)
             {
                 count2 = count2 + 1;
                 Debug.Log(count2);
@@ -149,12 +148,12 @@ public class CombatMenu : MonoBehaviour
             }
         }
         //When the player is able to manipulate the values in the bag menu, they will able to move the arrow with the arrow keys
-        if ((bgMenuActive == TRUE))
+        if (bgMenuActive)
         {
 
             // The bag cursor uses the same 1 to 3 range as the fight cursor. Slot 3 closes the bag
             // instead of using an item.
-            if (((Input.GetKeyDown("up") && (PlayerStats.isInCombat == TRUE)) && (CombatCamera.active == TRUE)))
+            if (Input.GetKeyDown("up") && PlayerStats.isInCombat && CombatCamera.active)
             {
                 count3 = count3 - 1;
                 Debug.Log(count);
@@ -164,7 +163,7 @@ public class CombatMenu : MonoBehaviour
                 }
             }
 
-            if (((Input.GetKeyDown("down") && (PlayerStats.isInCombat == TRUE)) && (CombatCamera.active == TRUE)))
+            if (Input.GetKeyDown("down") && PlayerStats.isInCombat && CombatCamera.active)
             {
                 count3 = count3 + 1;
                 Debug.Log(count3);
@@ -187,7 +186,7 @@ public class CombatMenu : MonoBehaviour
             gos.renderer.enabled = false;
             // Space confirms in the main menu. The fight and bag menus use other keys (right ctrl
             // and p), so the same press that opens a submenu cannot also pick an entry in it.
-            if (((Input.GetKeyDown("space") && (PlayerStats.isInCombat == TRUE)) && (CombatCamera.active == TRUE)))
+            if (Input.GetKeyDown("space") && PlayerStats.isInCombat && CombatCamera.active)
             {
                 //Moves player to fight menu
                 gos = GameObject.FindGameObjectWithTag("FightMenu");
@@ -221,7 +220,7 @@ public class CombatMenu : MonoBehaviour
             gos.renderer.enabled = false;
             // Space here opens the bag only while count3 is not 3, the close-bag slot, so a space
             // press while that slot is shown does not reopen the bag over itself.
-            if ((((Input.GetKeyDown("space") && (PlayerStats.isInCombat == TRUE)) && (CombatCamera.active == TRUE)) && !((count3 == 3))))
+            if (Input.GetKeyDown("space") && PlayerStats.isInCombat && CombatCamera.active && count3 != 3)
             {
                 //Moves player to bag option
                 gos = GameObject.FindGameObjectWithTag("BagMenu");

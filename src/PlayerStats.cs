@@ -123,7 +123,6 @@ public class PlayerStats : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         gos = GameObject.FindGameObjectWithTag("character");
         x = gos.transform.position.x;
         y = gos.transform.position.y;
@@ -131,7 +130,7 @@ public class PlayerStats : MonoBehaviour
         AnimateSprite animateSprite = (AnimateSprite)gameObject.GetComponent(typeof(AnimateSprite));
         // increment is the Lerp fraction from startPoint to endPoint; at speed 4 it grows 0.04 per
         // frame, so a step takes about 26 frames and ends once it passes 1.
-        if (!(increment > 1) && isMoving == flag)
+        if (!(increment > 1) && isMoving)
         {
             increment = increment + speed / 100;
         }
@@ -338,12 +337,11 @@ public class PlayerStats : MonoBehaviour
     /// </summary>
     public virtual void enterCombat()
     {
-        bool flag = true;
         MainCamera.active = false;
         CombatCamera.active = true;
         isInCombat = true;
         Debug.Log("You have enbtered Combat!");
-        if (isInCombat == flag)
+        if (isInCombat)
         {
             i = UnityEngine.Random.Range(0, 2);
             Monstername = AllMonsters[i].name;
@@ -380,9 +378,8 @@ public class PlayerStats : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool flag = true;
         // The HUD is drawn only while the combat camera is active.
-        if (CombatCamera.active == flag)
+        if (CombatCamera.active)
         {
             Rect rect = new Rect((float)100, (float)100, (float)100, (float)550);
             // width and height are swapped on purpose in the offsets: with height 550 and width

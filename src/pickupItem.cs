@@ -39,8 +39,7 @@ public class pickupItem : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool flag = true;
-        if (show == flag)
+        if (show)
         {
             Debug.Log("item picked");
             GUI.Label(new Rect((float)(Screen.width / 2), (float)(Screen.height / 2 + 230), (float)250, (float)25), "You've picked up a potion");
