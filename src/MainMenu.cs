@@ -11,9 +11,9 @@ public class MainMenu : MonoBehaviour {
 	public string connectionString = "Server=localhost;Database=pokemon;UserID=Root;Password=<password>;Pooling=true;";
 	[NonSerialized]
 	public static string Name = string.Empty;
-	public object connection;
-	public object command;
-	public object dataReader;
+	public MySqlConnection connection;
+	public MySqlCommand command;
+	public MySqlDataReader dataReader;
 	
 	public virtual void Start() {
 	}
@@ -32,18 +32,18 @@ public class MainMenu : MonoBehaviour {
 		// last row returned wins, and an empty table leaves the current values unchanged.
 		if (GUI.Button(new Rect((Screen.width / 1.8f), (Screen.height / 2.4f), 100, 50), "Load Game")) {
 			connection = new MySqlConnection(connectionString);
-			((MySqlConnection)(connection)).Open();
-			command = new MySqlCommand("select * from game_table", ((MySqlConnection)(connection)));
-			dataReader = ((MySqlCommand)(command)).ExecuteReader();
-			while (((MySqlDataReader)(dataReader)).Read()) {
-				Name = ((string)(((MySqlDataReader)(this.dataReader))["Name"]));
-				Money.reputation = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Reputation"]);
-				Inventory.inventoryArray[0] = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Potions"]);
-				Money.money = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Money"]);
-				Inventory.inventoryArray[1] = Convert.ToInt32(((MySqlDataReader)(this.dataReader))["Pokeballs"]);
+			connection.Open();
+			command = new MySqlCommand("select * from game_table", connection);
+			dataReader = command.ExecuteReader();
+			while (dataReader.Read()) {
+				Name = (string)this.dataReader["Name"];
+				Money.reputation = Convert.ToInt32(this.dataReader["Reputation"]);
+				Inventory.inventoryArray[0] = Convert.ToInt32(this.dataReader["Potions"]);
+				Money.money = Convert.ToInt32(this.dataReader["Money"]);
+				Inventory.inventoryArray[1] = Convert.ToInt32(this.dataReader["Pokeballs"]);
 			}
-			((MySqlDataReader)(dataReader)).Close();
-			((MySqlConnection)(connection)).Close();
+			dataReader.Close();
+			connection.Close();
 			// The loaded values are static, so they carry over into the "Main" level.
 			Application.LoadLevel("Main");
 		}

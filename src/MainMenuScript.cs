@@ -8,9 +8,9 @@ using UnityEngine;
 public class MainMenuScript : MonoBehaviour {
 	
 	public string connectionString = "Server=localhost;Database=pokemon;UserID=Root;Password=<password>;Pooling=true;";
-	public object connection;
-	public object command;
-	public object dataReader;
+	public MySqlConnection connection;
+	public MySqlCommand command;
+	public MySqlDataReader dataReader;
 	public UnityScript.Lang.Array namesList = new UnityScript.Lang.Array();
 	public int count;
 	public bool caninsert;
@@ -23,9 +23,9 @@ public class MainMenuScript : MonoBehaviour {
 	/// </summary>
 	public virtual void insertData(object Name, object Reputation, object Potions, object Money, object Pokeballs, object x, object y, object z) {
 		connection = new MySqlConnection(connectionString);
-		((MySqlConnection)(connection)).Open();
+		connection.Open();
 		MySqlCommand sqlCommand = null;
-		sqlCommand = new MySqlCommand(("insert into game_table(Name,Reputation,Potions,Money,Pokeballs,x,y,z) VALUES (" + "?Name" + "," + "?Reputation" + "," + "?Potions" + "," + "?Money" + "," + "?Pokeballs" + "," + "?x" + "," + "?y" + "," + "?z" + ")"), ((MySqlConnection)(connection)));
+		sqlCommand = new MySqlCommand(("insert into game_table(Name,Reputation,Potions,Money,Pokeballs,x,y,z) VALUES (" + "?Name" + "," + "?Reputation" + "," + "?Potions" + "," + "?Money" + "," + "?Pokeballs" + "," + "?x" + "," + "?y" + "," + "?z" + ")"), connection);
 		MySqlParameter param = null;
 		MySqlParameter paramReputation = null;
 		param = sqlCommand.Parameters.AddWithValue("?Name", Name);
@@ -37,7 +37,7 @@ public class MainMenuScript : MonoBehaviour {
 		MySqlParameter paramy = sqlCommand.Parameters.AddWithValue("?y", y);
 		MySqlParameter paramz = sqlCommand.Parameters.AddWithValue("?z", z);
 		sqlCommand.ExecuteNonQuery();
-		((MySqlConnection)(connection)).Close();
+		connection.Close();
 	}
 	
 	public virtual void Update() {

@@ -305,10 +305,9 @@ public class PlayerStats : MonoBehaviour
                 Debug.Log("Tall Grass");
             }
         }
-        int num = 1;
         // This probe reaches one unit, while the tall-grass probe reaches 100, so plain grass is
         // only seen close below the player.
-        if (Physics.Raycast(transform.position, -Vector3.up, out hit2, (float)num))
+        if (Physics.Raycast(transform.position, -Vector3.up, out hit2, 1f))
         {
             Debug.Log("Hitt");
             if (hit2.collider.gameObject.tag == "grass")
@@ -381,7 +380,7 @@ public class PlayerStats : MonoBehaviour
         // The HUD is drawn only while the combat camera is active.
         if (CombatCamera.active)
         {
-            Rect rect = new Rect((float)100, (float)100, (float)100, (float)550);
+            Rect rect = new Rect(100, 100, 100, 550);
             // width and height are swapped on purpose in the offsets: with height 550 and width
             // 100 on a 1920x1080 screen, x = 960 - 275 = 685 and y = 540 - 50 = 490.
             rect.x = Screen.width / 2 - rect.height / 2f;
@@ -391,11 +390,11 @@ public class PlayerStats : MonoBehaviour
             // Bar width scales with curHealth/maxHealth; with y 490, full health gives 490/1/1.2 ≈
             // 408 px and half health ≈ 204 px. A current value of 0 makes the ratio infinite, and
             // the width becomes 0.
-            GUI.Box(new Rect(rect.x / 0.8f, rect.y / 0.95f, (rect.y / 1f) / (maxHealth / curHealth) / 1.2f, (float)(Screen.height / 35)), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(curHealth, "/"), maxHealth), " HP"));
-            GUI.Box(new Rect(rect.x / 0.8f, rect.y / 0.88f, (rect.y / 1f) / (maxEnergy / curEnergy) / 1.5f, (float)(Screen.height / 45)), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(curEnergy, "/"), maxEnergy), " EG"));
-            GUI.Label(new Rect(rect.x / 0.8f, rect.y / 1.03f, (float)100, (float)100), "SQUIRTLE", style);
-            GUI.Box(new Rect(rect.x / 0.94f, rect.y / 2.2f, (rect.y / 1f) / (maxHealth2 / curHealth2) / 1.2f, (float)(Screen.height / 35)), RuntimeServices.op_Addition(RuntimeServices.op_Addition(curHealth2, "/"), maxHealth2));
-            GUI.Label(new Rect(rect.x / 0.94f, rect.y / 2.7f, (float)100, (float)100), Monstername, style);
+            GUI.Box(new Rect(rect.x / 0.8f, rect.y / 0.95f, (rect.y / 1f) / (maxHealth / curHealth) / 1.2f, Screen.height / 35), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(curHealth, "/"), maxHealth), " HP"));
+            GUI.Box(new Rect(rect.x / 0.8f, rect.y / 0.88f, (rect.y / 1f) / (maxEnergy / curEnergy) / 1.5f, Screen.height / 45), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(curEnergy, "/"), maxEnergy), " EG"));
+            GUI.Label(new Rect(rect.x / 0.8f, rect.y / 1.03f, 100, 100), "SQUIRTLE", style);
+            GUI.Box(new Rect(rect.x / 0.94f, rect.y / 2.2f, (rect.y / 1f) / (maxHealth2 / curHealth2) / 1.2f, Screen.height / 35), RuntimeServices.op_Addition(RuntimeServices.op_Addition(curHealth2, "/"), maxHealth2));
+            GUI.Label(new Rect(rect.x / 0.94f, rect.y / 2.7f, 100, 100), Monstername, style);
         }
     }
 

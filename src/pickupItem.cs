@@ -31,7 +31,7 @@ public class pickupItem : MonoBehaviour
             show = true;
             Inventory.inventoryArray[0] = Inventory.inventoryArray[0] + 1;
             gameObject.renderer.enabled = false;
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
             UnityEngine.Object.Destroy(gameObject);
         }
         yield break;
@@ -42,7 +42,7 @@ public class pickupItem : MonoBehaviour
         if (show)
         {
             Debug.Log("item picked");
-            GUI.Label(new Rect((float)(Screen.width / 2), (float)(Screen.height / 2 + 230), (float)250, (float)25), "You've picked up a potion");
+            GUI.Label(new Rect(Screen.width / 2, Screen.height / 2 + 230, 250, 25), "You've picked up a potion");
         }
     }
 
