@@ -24,18 +24,15 @@ public class MainMenuScript : MonoBehaviour {
 	public virtual void insertData(object Name, object Reputation, object Potions, object Money, object Pokeballs, object x, object y, object z) {
 		connection = new MySqlConnection(connectionString);
 		connection.Open();
-		MySqlCommand sqlCommand = null;
-		sqlCommand = new MySqlCommand(("insert into game_table(Name,Reputation,Potions,Money,Pokeballs,x,y,z) VALUES (" + "?Name" + "," + "?Reputation" + "," + "?Potions" + "," + "?Money" + "," + "?Pokeballs" + "," + "?x" + "," + "?y" + "," + "?z" + ")"), connection);
-		MySqlParameter param = null;
-		MySqlParameter paramReputation = null;
-		param = sqlCommand.Parameters.AddWithValue("?Name", Name);
-		paramReputation = sqlCommand.Parameters.AddWithValue("?Reputation", Reputation);
-		MySqlParameter paramPotions = sqlCommand.Parameters.AddWithValue("?Potions", Potions);
-		MySqlParameter paramMoney = sqlCommand.Parameters.AddWithValue("?Money", Money);
-		MySqlParameter paramPokeballs = sqlCommand.Parameters.AddWithValue("?Pokeballs", Pokeballs);
-		MySqlParameter paramx = sqlCommand.Parameters.AddWithValue("?x", x);
-		MySqlParameter paramy = sqlCommand.Parameters.AddWithValue("?y", y);
-		MySqlParameter paramz = sqlCommand.Parameters.AddWithValue("?z", z);
+		MySqlCommand sqlCommand = new MySqlCommand("insert into game_table(Name,Reputation,Potions,Money,Pokeballs,x,y,z) VALUES (?Name,?Reputation,?Potions,?Money,?Pokeballs,?x,?y,?z)", connection);
+		sqlCommand.Parameters.AddWithValue("?Name", Name);
+		sqlCommand.Parameters.AddWithValue("?Reputation", Reputation);
+		sqlCommand.Parameters.AddWithValue("?Potions", Potions);
+		sqlCommand.Parameters.AddWithValue("?Money", Money);
+		sqlCommand.Parameters.AddWithValue("?Pokeballs", Pokeballs);
+		sqlCommand.Parameters.AddWithValue("?x", x);
+		sqlCommand.Parameters.AddWithValue("?y", y);
+		sqlCommand.Parameters.AddWithValue("?z", z);
 		sqlCommand.ExecuteNonQuery();
 		connection.Close();
 	}
