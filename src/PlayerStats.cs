@@ -175,9 +175,8 @@ public class PlayerStats : MonoBehaviour
                         transform.position = teleportLoc[0].transform.position;
                         // Lifted by 0.2 after the teleport; the lift is kept in startPoint and
                         // endPoint for the next step.
-                        float raisedY = transform.position.y + 0.2f;
                         Vector3 position = transform.position;
-                        position.y = raisedY;
+                        position.y += 0.2f;
                         transform.position = position;
                     }
                 }
@@ -213,9 +212,8 @@ public class PlayerStats : MonoBehaviour
                         disableMove = true;
                         Debug.Log("MartExit");
                         transform.position = teleportLoc[1].transform.position;
-                        float raisedY = transform.position.y + 0.2f;
                         Vector3 position = transform.position;
-                        position.y = raisedY;
+                        position.y += 0.2f;
                         transform.position = position;
                     }
                 }
@@ -419,9 +417,8 @@ public class PlayerStats : MonoBehaviour
             this.isMoving = false;
             this.disableMove = true;
             float timer = (Time.time - hitTime) * this.shakeSpeed;
-            float shakenX = originalPosition + (Mathf.Sin(timer) * shakeDistance);
             Vector3 shakenPosition = this.cam.transform.localPosition;
-            shakenPosition.x = shakenX;
+            shakenPosition.x = originalPosition + (Mathf.Sin(timer) * shakeDistance);
             this.cam.transform.localPosition = shakenPosition;
             if (timer > 6.2831855f)
             {
