@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 /// <summary>
 /// Drives tile-by-tile movement, tree blocking, shop teleports, tall-grass encounters, the camera
@@ -342,8 +341,7 @@ public class PlayerStats : MonoBehaviour
         {
             i = UnityEngine.Random.Range(0, 2);
             Monstername = AllMonsters[i].name;
-            // Boo's op_Addition joins the index and the name into one log string.
-            Debug.Log(RuntimeServices.op_Addition(i, Monstername));
+            Debug.Log(i + Monstername);
             if (i == 0)
             {
                 gos = GameObject.FindGameObjectWithTag("bulba");
@@ -388,10 +386,10 @@ public class PlayerStats : MonoBehaviour
             // Bar width scales with curHealth/maxHealth; with y 490, full health gives 490/1/1.2 ≈
             // 408 px and half health ≈ 204 px. A current value of 0 makes the ratio infinite, and
             // the width becomes 0.
-            GUI.Box(new Rect(rect.x / 0.8f, rect.y / 0.95f, (rect.y / 1f) / (maxHealth / curHealth) / 1.2f, Screen.height / 35), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(curHealth, "/"), maxHealth), " HP"));
-            GUI.Box(new Rect(rect.x / 0.8f, rect.y / 0.88f, (rect.y / 1f) / (maxEnergy / curEnergy) / 1.5f, Screen.height / 45), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(curEnergy, "/"), maxEnergy), " EG"));
+            GUI.Box(new Rect(rect.x / 0.8f, rect.y / 0.95f, (rect.y / 1f) / (maxHealth / curHealth) / 1.2f, Screen.height / 35), curHealth + "/" + maxHealth + " HP");
+            GUI.Box(new Rect(rect.x / 0.8f, rect.y / 0.88f, (rect.y / 1f) / (maxEnergy / curEnergy) / 1.5f, Screen.height / 45), curEnergy + "/" + maxEnergy + " EG");
             GUI.Label(new Rect(rect.x / 0.8f, rect.y / 1.03f, 100, 100), "SQUIRTLE", style);
-            GUI.Box(new Rect(rect.x / 0.94f, rect.y / 2.2f, (rect.y / 1f) / (maxHealth2 / curHealth2) / 1.2f, Screen.height / 35), RuntimeServices.op_Addition(RuntimeServices.op_Addition(curHealth2, "/"), maxHealth2));
+            GUI.Box(new Rect(rect.x / 0.94f, rect.y / 2.2f, (rect.y / 1f) / (maxHealth2 / curHealth2) / 1.2f, Screen.height / 35), curHealth2 + "/" + maxHealth2);
             GUI.Label(new Rect(rect.x / 0.94f, rect.y / 2.7f, 100, 100), Monstername, style);
         }
     }
