@@ -230,7 +230,7 @@ public class CombatMenu : MonoBehaviour
                 // The counts are read from slot 0 (potions) and slot 1 (pokeballs) each time the
                 // bag opens. The text does not refresh while the bag stays open, not even after a
                 // potion is used.
-                invText.guiText.text = (((((((("Potion" + "[") + Inventory.inventoryArray[0]) + "]") + "\n") + "Pokeball") + "[") + Inventory.inventoryArray[1]) + "]");
+                invText.guiText.text = "Potion[" + Inventory.inventoryArray[0] + "]\nPokeball[" + Inventory.inventoryArray[1] + "]";
                 cmbMenuActive = false;
                 ftMenuActive = false;
                 bgMenuActive = true;

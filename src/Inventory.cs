@@ -15,7 +15,7 @@ public class Inventory : MonoBehaviour {
 	public virtual void Update() {
 		// The label is rebuilt every frame. With the starting counts it reads "Potion[1]" and
 		// "Pokeball[2]" on two lines.
-		this.inventoryText.guiText.text = (("Potion" + "[") + inventoryArray[0]) + "]"+"\n"+("Pokeball" + "[") + inventoryArray[1] + "]";
+		this.inventoryText.guiText.text = "Potion[" + inventoryArray[0] + "]\nPokeball[" + inventoryArray[1] + "]";
 	}
 	
 	public virtual void Main() {
