@@ -418,7 +418,7 @@ public class PlayerStats : MonoBehaviour
             Vector3 shakenPosition = this.cam.transform.localPosition;
             shakenPosition.x = originalPosition + (Mathf.Sin(timer) * shakeDistance);
             this.cam.transform.localPosition = shakenPosition;
-            if (timer > 6.2831855f)
+            if (timer > Mathf.PI * 2f)
             {
                 hitTime = Time.time;
                 shakeDistance = shakeDistance * this.decreasePercentage;
